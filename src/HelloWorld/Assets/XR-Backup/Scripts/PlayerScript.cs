@@ -37,19 +37,19 @@ public class PlayerScript : MonoBehaviour
         HolderZ.transform.Rotate(new Vector3(0, 0, RotSpeed * (Zoom / 40) * Time.deltaTime * PX));
         if (Input.GetKey("w"))
         {
-            HolderX.transform.Rotate(new Vector3(-RotSpeed * (Zoom / 40) * Time.deltaTime * PY, 0, 0));
+            HolderX.transform.Rotate(new Vector3(-RotSpeed * (Zoom / 40) * Time.deltaTime * 1, 0, 0));
         }
         if (Input.GetKey("s"))
         {
-            HolderX.transform.Rotate(new Vector3(-RotSpeed * (Zoom / 40) * Time.deltaTime * PY, 0, 0));
+            HolderX.transform.Rotate(new Vector3(-RotSpeed * (Zoom / 40) * Time.deltaTime * -1, 0, 0));
         }
         if (Input.GetKey("d"))
         {
-            HolderZ.transform.Rotate(new Vector3(0, 0, RotSpeed * (Zoom / 40) * Time.deltaTime * PX));
+            HolderZ.transform.Rotate(new Vector3(0, 0, RotSpeed * (Zoom / 40) * Time.deltaTime * 1));
         }
         if (Input.GetKey("a"))
         {
-            HolderZ.transform.Rotate(new Vector3(0, 0, RotSpeed * (Zoom / 40) * Time.deltaTime * PX));
+            HolderZ.transform.Rotate(new Vector3(0, 0, RotSpeed * (Zoom / 40) * Time.deltaTime * -1));
         }
         if (Neg)
         {
