@@ -106,7 +106,7 @@ public static class Program
         foreach (var key in new[] { "none", "w", "s", "d", "a" })
         {
             game.Run(0.5f, key);
-            Console.WriteLine("after the stick, key " + key + ": sight " + player.RotationT.text + ", " + player.RotationT2.text);
+            Console.WriteLine("stick, then key " + key + ": sight " + player.RotationT.text + ", " + player.RotationT2.text);
         }
         player.ZoomIn();
         player.Switching();
