@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI and the UnityScript and Boo runtimes.
+// Stand-in for Unity's UI and the UnityScript runtime.
 namespace UnityEngine.UI
 {
     public class Text : Component
@@ -13,8 +13,4 @@ namespace UnityScript.Lang
     {
         public static int parseInt (float value) => (int)value;
     }
-}
-
-namespace Boo.Lang.Runtime
-{
 }

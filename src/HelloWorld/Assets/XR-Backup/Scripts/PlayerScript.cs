@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 using UnityEngine.UI;
 using UnityScript.Lang;
 
