@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 [Serializable]
 public class PlayerScript : MonoBehaviour
@@ -28,8 +27,8 @@ public class PlayerScript : MonoBehaviour
 
     public virtual void Update ()
     {
-        RotationT.text = "" + UnityBuiltins.parseInt(HolderX.rotation.eulerAngles.x);
-        RotationT2.text = "" + UnityBuiltins.parseInt(HolderZ.rotation.eulerAngles.y);
+        RotationT.text = "" + (int)HolderX.rotation.eulerAngles.x;
+        RotationT2.text = "" + (int)HolderZ.rotation.eulerAngles.y;
         HolderX.transform.Rotate(new Vector3(-RotSpeed * (Zoom / 40) * Time.deltaTime * PY, 0, 0));
         HolderX.transform.Rotate(new Vector3(-RotSpeed * (Zoom / 40) * Time.deltaTime * PY, 0, 0));
         HolderZ.transform.Rotate(new Vector3(0, 0, RotSpeed * (Zoom / 40) * Time.deltaTime * PX));
