@@ -1,4 +1,4 @@
-// Layout does the engine's part: lays out the objects, runs the frames, hands in input. Program shows each job.
+// Layout does the engine's part: lays out the objects, runs the frames, hands in input. Program plays each script.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
